@@ -1211,11 +1211,11 @@ namespace Ixlelin.UserPanel
                 {
                     objComponent=new WebDateBox();
                 }
-                else if (objCDFContext.getValue("CDF_CODE")=="L")
+                else if (objCDFContext.getValue("CDF_TP_CODE")=="L")
                 {
                     objComponent=new WebCheckBox();
                 }
-                else if (objCDFContext.getValue("CDF_CODE")=="N")
+                else if (objCDFContext.getValue("CDF_TP_CODE")=="N")
                 {
                     objComponent=new WebFloatBox();
                 }
