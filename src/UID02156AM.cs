@@ -657,6 +657,7 @@ namespace Ixlelin.UserPanel
             objCondition.Equals("TABLE_NAME", _Entity.TABLE_NAME);
             objCondition.Equals("ROLE_CODE", _Entity.ROLE_CODE);
             objCondition.Equals("LOGON_ID", _Entity.LOGON_ID);
+            _DataPermission.TABLE_NAME = "ZNTABLEM";
             _DataPermission.UpdateCondition(objCondition);
 
             EntityObject objResult = Trans.RetrieveEntity(objRetrieveEntity);
