@@ -30,6 +30,7 @@ namespace  Ixlelin.UserPanel
         #region UID02156AUI Construztor
         public UID02156AUI()
         {
+            oWebWxfPanel = _UID02156AV.ZZWxfPanel;
         }
         #endregion
         #region User Define Action Event Handling

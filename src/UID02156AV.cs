@@ -1546,6 +1546,14 @@ namespace Ixlelin.UserPanel
 		}	
 
 		//-------------
+		//ZZWxfPanel
+		//-------------										
+		public WebCellsPanel ZZWxfPanel
+		{
+			get  {return _WebCellsPanel;}
+		}	
+
+		//-------------
 		//DbName
 		//-------------										
 		public string DbName
