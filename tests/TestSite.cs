@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 using Mono.Data.Sqlite;
@@ -61,6 +63,60 @@ namespace Ixlelin.Tests
                 HttpContext.Current = null;
             }
             return writer.ToString();
+        }
+
+        /// <summary>
+        /// Posts the page's form back as a browser would: every input, text area and select of
+        /// the rendered page with its value (a check box only when checked), then the overrides
+        /// ("name=value"), as a button's script sets them.
+        /// </summary>
+        public static string Submit(string html, params string[] overrides)
+        {
+            Dictionary<string, string> fields = new Dictionary<string, string>();
+            foreach (Match tag in Regex.Matches(html, "<input\\b[^>]*>"))
+            {
+                string name = Attribute(tag.Value, "name");
+                if (name == null) continue;
+                if (Attribute(tag.Value, "type") == "checkbox" && Attribute(tag.Value, "checked") == null) continue;
+                fields[name] = Attribute(tag.Value, "value") ?? "";
+            }
+            foreach (Match tag in Regex.Matches(html, "<textarea\\b([^>]*)>([^<]*)</textarea>"))
+                fields[Attribute(tag.Groups[1].Value, "name")] = HttpUtility.HtmlDecode(tag.Groups[2].Value);
+            foreach (Match tag in Regex.Matches(html, "<select\\b([^>]*)>(.*?)</select>", RegexOptions.Singleline))
+            {
+                Match option = Regex.Match(tag.Groups[2].Value, "<option\\b[^>]*selected[^>]*>");
+                if (!option.Success) option = Regex.Match(tag.Groups[2].Value, "<option\\b[^>]*>");
+                fields[Attribute(tag.Groups[1].Value, "name")] = Attribute(option.Value, "value") ?? "";
+            }
+            foreach (string pair in overrides)
+            {
+                int i = pair.IndexOf('=');
+                fields[pair.Substring(0, i)] = pair.Substring(i + 1);
+            }
+            StringBuilder query = new StringBuilder();
+            foreach (KeyValuePair<string, string> field in fields)
+                query.Append(query.Length == 0 ? "" : "&").Append(HttpUtility.UrlEncode(field.Key)).Append('=').Append(HttpUtility.UrlEncode(field.Value));
+            return Open(query.ToString());
+        }
+
+        /// <summary>The value of the input named name in a rendered page, or null.</summary>
+        public static string Input(string html, string name)
+        {
+            Match tag = Regex.Match(html, "<input\\b[^>]*\\bname=\"" + Regex.Escape(name) + "\"[^>]*>");
+            return tag.Success ? (Attribute(tag.Value, "value") ?? "") : null;
+        }
+
+        /// <summary>The text of the display-only caption named name, or null.</summary>
+        public static string Caption(string html, string name)
+        {
+            Match span = Regex.Match(html, "<span class=\"cap\" id=\"" + Regex.Escape(name) + "\">([^<]*)</span>");
+            return span.Success ? HttpUtility.HtmlDecode(span.Groups[1].Value) : null;
+        }
+
+        static string Attribute(string tag, string name)
+        {
+            Match m = Regex.Match(tag, "\\s" + name + "(=\"([^\"]*)\")?[\\s/>]");
+            return m.Success ? HttpUtility.HtmlDecode(m.Groups[2].Value) : null;
         }
 
         public static List<Dictionary<string, object>> Rows(string sql, params object[] args)

@@ -127,7 +127,7 @@ namespace Ixlelin.Framework.UI
                         writer.Write("</tr><tr>");
                         intCells = 0;
                     }
-                    writer.Write("<td><span class=\"lbl\">" + ZZHtml.E(c.Caption) + "</span> <span class=\"cap\">" + ZZHtml.E(c.Text) + "</span></td>");
+                    writer.Write("<td><span class=\"lbl\">" + ZZHtml.E(c.Caption) + "</span> <span class=\"cap\" id=\"" + ZZHtml.E(c.Name) + "\">" + ZZHtml.E(c.Text) + "</span></td>");
                     intCells++;
                 }
                 writer.Write("</tr></table>");
