@@ -82,6 +82,23 @@ namespace Ixlelin.Framework
             if (objMatches.Count > 0) objClauses.Add("(" + string.Join(" OR ", objMatches) + ")");
         }
 
+        /// <summary>Adds the permission's access rule on the query's FROM table; its values become parameters.</summary>
+        internal void AddDataRule(ZZDataPermission permission)
+        {
+            permission.TABLE_NAME = strFromTable;
+            Condition objCondition = new Condition(strFromTable);
+            permission.AccessCondition(objCondition);
+            List<object> objArgs = new List<object>();
+            string strSQL = objCondition.ToSql(c => CheckedColumn(c) ?? throw new ArgumentException("'" + c + "' is not a column of table " + strFromTable), objArgs);
+            for (int i = objArgs.Count - 1; i >= 0; i--)
+            {
+                string strParameter = NewParameter();
+                Trans.Parameters[strParameter] = objArgs[i];
+                strSQL = strSQL.Replace("@p" + i.ToString(CultureInfo.InvariantCulture), strParameter);
+            }
+            if (strSQL != "") objClauses.Add("(" + strSQL + ")");
+        }
+
         /// <summary>SQLStatement = COMMAND_TEXT + WHERE (clauses AND-ed) + ORDER BY ORDER_TEXT + LIMIT Restrict.</summary>
         public void Make()
         {

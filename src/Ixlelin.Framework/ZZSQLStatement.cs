@@ -56,6 +56,15 @@ namespace Ixlelin.Framework
             objZZQLite.COMMAND_TEXT = System.Convert.ToString(objRows[0]["COMMAND_TEXT"], CultureInfo.InvariantCulture);
             objZZQLite.ORDER_TEXT = System.Convert.ToString(objRows[0]["ORDER_TEXT"], CultureInfo.InvariantCulture);
             _oZZQLite = objZZQLite;
+            if (ZZLiveBlock == "") return;
+            // The rows follow the data rule of the live block's user on the query's table.
+            List<Dictionary<string, object>> objLive = Trans.Select(
+                "SELECT LOGON_ID FROM ZZLIVEBLOCK WHERE LIVE_BLOCK = @p0", ZZLiveBlock);
+            ZZDataPermission objPermission = new ZZDataPermission();
+            objPermission.Trans = Trans;
+            objPermission.ZZLiveBlock = ZZLiveBlock;
+            objPermission.ZZLOGON_ID = objLive.Count == 0 ? "" : System.Convert.ToString(objLive[0]["LOGON_ID"], CultureInfo.InvariantCulture);
+            objZZQLite.AddDataRule(objPermission);
         }
     }
 }

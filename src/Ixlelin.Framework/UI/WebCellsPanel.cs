@@ -170,6 +170,7 @@ namespace Ixlelin.Framework.UI
                 ZZSQLStatement objZZSQLStatement = new ZZSQLStatement();
                 objZZSQLStatement.Trans = Trans;
                 objZZSQLStatement.UID_CODE = UID_CODE;
+                objZZSQLStatement.ZZLiveBlock = ZZGeneral.XRequest("ZZLiveBlock");
                 objZZSQLStatement.Restrict = (intPage + 1) * intSize + 1;
                 objZZSQLStatement.Process(USQL_CODE);
                 ZZQLite objZZQLite = objZZSQLStatement.oZZQLite;

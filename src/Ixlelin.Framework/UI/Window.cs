@@ -164,7 +164,6 @@ namespace Ixlelin.Framework.UI
                 : (objContext == null ? "" : objContext.Request["ZZActiveTab"] ?? "");
             if (objTabs.Count > 0 && !objTabs.Exists(t => t.Key == strActive)) strActive = objTabs[0].Key;
             bool boolShowForm = objTabs.Count == 0 || strActive == "FORM";
-            bool boolShowList = objTabs.Count == 0 || strActive == "LIST";
 
             writer.Write("<!DOCTYPE html>\n<html><head><meta charset=\"utf-8\"/><title>" + ZZHtml.E(strTitle) + "</title><style>" + cCSS
                 + "</style><script>" + cSCRIPT + "</script></head><body>");
@@ -214,7 +213,7 @@ namespace Ixlelin.Framework.UI
 
             writer.Write("<div id=\"zzFORM\"" + (boolShowForm ? "" : " style=\"display:none\"") + ">");
             if (objForm != null) objForm.Render(writer, VIEW_STATUS_CODE);
-            writer.Write("</div><div id=\"zzLIST\"" + (boolShowList ? "" : " style=\"display:none\"") + ">");
+            writer.Write("</div><div id=\"zzLIST\">");
             if (objList != null) objList.Render(writer, objCaptions);
             writer.Write("</div></form></body></html>");
         }
