@@ -1,4 +1,3 @@
-using System.Text.RegularExpressions;
 using System.Web;
 using Ixlelin.Framework.Business;
 using Ixlelin.Framework.Util;
@@ -13,15 +12,6 @@ namespace Ixlelin.Tests
     {
         const string Admin = "ZZLiveBlock=LB0001";
 
-        /// <summary>The PK_DATA each row of the record list posts when picked.</summary>
-        static string[] ListRows(string html)
-        {
-            MatchCollection rows = Regex.Matches(html, "zzPost\\('PICKUP','VIEW',&quot;([^&]*)&quot;\\)");
-            string[] keys = new string[rows.Count];
-            for (int i = 0; i < rows.Count; i++) keys[i] = rows[i].Groups[1].Value;
-            return keys;
-        }
-
         static void AddRules(int count)
         {
             for (int i = 0; i < count; i++)
@@ -34,11 +24,11 @@ namespace Ixlelin.Tests
             TestSite.NewDatabase();
             string html = TestSite.Submit(TestSite.Open(Admin), "ZZEventArgs=LOOKUP", "ZZEventStatus=VIEW", "ZZLookup=CLERK");
             Assert.Equal("CLERK", TestSite.Input(html, "Txt_ZNTABLEM_LOGON_ID"));
-            Assert.Equal(3, ListRows(html).Length);
+            Assert.Equal(3, TestSite.ListRows(html).Length);
 
             html = TestSite.Submit(html, "ZZEventArgs=LOOKUP", "ZZEventStatus=VIEW", "ZZLookup=NOWHERE");
             Assert.Equal("CLERK", TestSite.Input(html, "Txt_ZNTABLEM_LOGON_ID"));
-            Assert.Empty(ListRows(html));
+            Assert.Empty(TestSite.ListRows(html));
         }
 
         [Fact]
@@ -61,7 +51,7 @@ namespace Ixlelin.Tests
             TestSite.NewDatabase();
             AddRules(20);
             string html = TestSite.Open(Admin);
-            string[] rows = ListRows(html);
+            string[] rows = TestSite.ListRows(html);
             Assert.Equal(15, rows.Length);
             Assert.Contains("<tr class=\"current\" onclick=\"zzPost('PICKUP','VIEW',&quot;" + rows[0] + "&quot;)\">", html);
 
@@ -70,7 +60,7 @@ namespace Ixlelin.Tests
             Assert.Contains("<tr class=\"current\" onclick=\"zzPost('PICKUP','VIEW',&quot;" + rows[3] + "&quot;)\">", picked);
 
             string second = TestSite.Submit(picked, "ZZEventArgs=PICKUP", "ZZEventStatus=VIEW", "ZZEventOpts=" + rows[3], "Wxf_PAGE=1");
-            Assert.Equal(10, ListRows(second).Length);
+            Assert.Equal(10, TestSite.ListRows(second).Length);
             Assert.Equal("T03", TestSite.Input(second, "Txt_ZNTABLEM_TABLE_NAME"));
         }
 
@@ -80,13 +70,13 @@ namespace Ixlelin.Tests
             TestSite.NewDatabase();
             AddRules(20);
             string html = TestSite.Submit(TestSite.Open(Admin), "ZZEventArgs=LOOKUP", "ZZEventStatus=VIEW", "ZZLookup=UID02156A");
-            html = TestSite.Submit(html, "ZZEventArgs=PICKUP", "ZZEventStatus=VIEW", "ZZEventOpts=" + ListRows(html)[4], "Wxf_PAGE=1");
-            Assert.Equal(7, ListRows(html).Length);
+            html = TestSite.Submit(html, "ZZEventArgs=PICKUP", "ZZEventStatus=VIEW", "ZZEventOpts=" + TestSite.ListRows(html)[4], "Wxf_PAGE=1");
+            Assert.Equal(7, TestSite.ListRows(html).Length);
 
             string back = TestSite.Open(Admin + "&IsPostBack=YES&ZZEventArgs=ACTIVETAB&ZZEventOpts=FORM&ZZPanels=" + HttpUtility.UrlEncode(TestSite.Input(html, "ZZPanels")));
             Assert.Equal("UID02156A", TestSite.Input(back, "ZZLookup"));
             Assert.Equal("T04", TestSite.Input(back, "Txt_ZNTABLEM_TABLE_NAME"));
-            Assert.Equal(7, ListRows(back).Length);
+            Assert.Equal(7, TestSite.ListRows(back).Length);
         }
 
         [Fact]

@@ -106,6 +106,15 @@ namespace Ixlelin.Tests
             return tag.Success ? (Attribute(tag.Value, "value") ?? "") : null;
         }
 
+        /// <summary>The PK_DATA each row of the record list posts when picked.</summary>
+        public static string[] ListRows(string html)
+        {
+            MatchCollection rows = Regex.Matches(html, "zzPost\\('PICKUP','VIEW',&quot;([^&]*)&quot;\\)");
+            string[] keys = new string[rows.Count];
+            for (int i = 0; i < rows.Count; i++) keys[i] = rows[i].Groups[1].Value;
+            return keys;
+        }
+
         /// <summary>The text of the display-only caption named name, or null.</summary>
         public static string Caption(string html, string name)
         {
