@@ -46,14 +46,14 @@ namespace Ixlelin.Tests
         }
 
         /// <summary>One request; the query carries what a browser would post.</summary>
-        public static string Open(string query)
+        public static string Open(string query, Ixlelin.UserPanel.UID02156AUI page = null)
         {
             StringWriter writer = new StringWriter();
             HttpContext ctx = new HttpContext(new HttpRequest("UID02156A.aspx", "http://127.0.0.1/UID02156A.aspx", query), new HttpResponse(writer));
             HttpContext.Current = ctx;
             try
             {
-                Ixlelin.UserPanel.UID02156AUI page = new Ixlelin.UserPanel.UID02156AUI();
+                page = page ?? new Ixlelin.UserPanel.UID02156AUI();
                 page.OnInit(ctx);
                 page.Process();
                 page.Render(new HtmlTextWriter(writer));
