@@ -77,37 +77,21 @@ namespace Ixlelin.Framework.Session
         #endregion
 
         #region Screen interface (the screen overrides each)
-        public virtual void OnInit(HttpContext objHttpContext)
-        {
-        }
+        public abstract void OnInit(HttpContext objHttpContext);
 
-        public virtual void Render(HtmlTextWriter objTextWriter)
-        {
-        }
+        public abstract void Render(HtmlTextWriter objTextWriter);
 
-        public virtual void OnRetrieve(string cDefined_Code)
-        {
-        }
+        public abstract void OnRetrieve(string cDefined_Code);
 
-        public virtual void OnDefault()
-        {
-        }
+        public abstract void OnDefault();
 
-        public virtual void OnAddNew()
-        {
-        }
+        public abstract void OnAddNew();
 
-        public virtual void OnUpdate()
-        {
-        }
+        public abstract void OnUpdate();
 
-        public virtual void OnDelete()
-        {
-        }
+        public abstract void OnDelete();
 
-        public virtual void OnUserDef(string cAction_Code, string cDefined_Code)
-        {
-        }
+        public abstract void OnUserDef(string cAction_Code, string cDefined_Code);
         #endregion
     }
 }
