@@ -1,4 +1,5 @@
--- Schema and seed rows of the UID02156A site (SQLite). Booleans are INTEGER 0/1; dates are TEXT
+-- Schema and seed rows of the UID02156A site (SQLite, standing in for the SQL Server database the
+-- screen was written for). Booleans are INTEGER 0/1; dates are TEXT
 -- 'yyyy-MM-dd HH:mm:ss'. The start script and the tests make the database from this one file.
 
 -- Data-permission rules: per table, role and logon id.
