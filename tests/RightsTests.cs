@@ -42,6 +42,7 @@ namespace Ixlelin.Tests
             html = TestSite.Open(Clerk);
             Assert.Contains("you have no right to open this screen", html);
             Assert.Equal("", TestSite.Input(html, "Txt_ZNTABLEM_TABLE_NAME"));
+            Assert.Empty(TestSite.ListRows(html));
         }
 
         [Fact]

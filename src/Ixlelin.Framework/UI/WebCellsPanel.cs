@@ -154,7 +154,7 @@ namespace Ixlelin.Framework.UI
             get { return IsRender && USQL_CODE != "" && (STATUS_CODE != "VIEW" || ZZHtml.View(VIEW_STATUS_CODE) == "VIEW"); }
         }
 
-        /// <summary>Reads the page's PageSize rows (a LOOKUP starts again at the first page).</summary>
+        /// <summary>Reads the page's PageSize rows (a LOOKUP starts again at the first page); none without the ACCESS right on UID_CODE.</summary>
         public void Process()
         {
             string strAction = ZZEventArgs.Split(';')[0].Trim();
@@ -163,6 +163,11 @@ namespace Ixlelin.Framework.UI
             objMappings = new List<AttributeMapping>();
             boolHasNext = false;
             if (!Shown || Trans == null) return;
+            XLiveManagement objLive = XLiveManagement.getInstance();
+            objLive.DbName = DbName;
+            ZZDocsPermission objDocsPermission = new ZZDocsPermission();
+            objDocsPermission.Trans = Trans;
+            if (!objDocsPermission.AccessRight(UID_CODE, objLive[ZZGeneral.XRequest("ZZLiveBlock")].getValue("LOGON_ID"), "ACCESS")) return;
             int intSize = Math.Max(1, PageSize);
             int intPage = Page;
             try
