@@ -52,6 +52,8 @@ namespace Ixlelin.Tests
             string html = TestSite.Open(Clerk);
             Assert.Equal("ZNTABLEM", TestSite.Input(html, "Txt_ZNTABLEM_TABLE_NAME"));
             Assert.Equal(3, TestSite.ListRows(html).Length);
+            TestSite.Rows("INSERT INTO ZNTABLEM (TABLE_NAME, ROLE_CODE, LOGON_ID, ZSECURITY_CODE1) VALUES ('ZNTABLEM', 'ADMIN', 'CLERK', 'A')");
+            Assert.Equal(4, TestSite.ListRows(TestSite.Open(Clerk)).Length);
             Assert.Equal("", TestSite.Input(TestSite.Open(Clerk + "&lnk_ZNTABLEM_TABLE_NAME=ZNROLETM"), "Txt_ZNTABLEM_UID_CODE"));
 
             TestSite.Rows("UPDATE ZNTABLEM SET ACCESS_FM = 15 WHERE TABLE_NAME = 'ZNTABLEM' AND LOGON_ID = 'CLERK'");

@@ -68,12 +68,12 @@ namespace Ixlelin.Framework
             Restrict(c, "DELETE");
         }
 
-        /// <summary>The row with TABLE_NAME and the user's LOGON_ID (the lowest ROLE_CODE when several).</summary>
+        /// <summary>The row with TABLE_NAME, the user's LOGON_ID and the ROLE_CODE that ZNUSERTM gives the user.</summary>
         private void LoadRule()
         {
             VContexts objRule = new VContexts();
             List<Dictionary<string, object>> objRows = Trans.Select(
-                "SELECT * FROM ZNTABLEM WHERE TABLE_NAME = @p0 AND LOGON_ID = @p1 ORDER BY ROLE_CODE LIMIT 1", TABLE_NAME, ZZLOGON_ID);
+                "SELECT * FROM ZNTABLEM WHERE TABLE_NAME = @p0 AND LOGON_ID = @p1 AND ROLE_CODE = (SELECT ROLE_CODE FROM ZNUSERTM WHERE LOGON_ID = @p1)", TABLE_NAME, ZZLOGON_ID);
             if (objRows.Count > 0)
             {
                 foreach (KeyValuePair<string, object> objPair in objRows[0])
