@@ -47,6 +47,10 @@ namespace Ixlelin.Tests
             Assert.Equal("{\"found\":false}", Refresh(Admin + "&UGET_CODE=BXD20016A&VALUE=NOROLE"));
             Assert.Contains("{\"LOGON_ID\":\"CLERK\",\"USER_NAME01\":\"Clerk\"}", Refresh(Admin + "&UGET_CODE=BXD20018A&LIST=1"));
             Assert.Equal("{\"found\":false}", Refresh("ZZLiveBlock=NOBLOCK&UGET_CODE=BXD20018A&LIST=1"));
+
+            TestSite.Rows("INSERT INTO ZNTABLEM (TABLE_NAME, ROLE_CODE, LOGON_ID, ACCESS_CODE1, ACCESS_TO, DATA_ACCESS) VALUES ('ZNROLETM', 'CLERK', 'CLERK', 'A', 99, 1)");
+            Assert.Equal("{\"found\":false}", Refresh("ZZLiveBlock=LB0002&UGET_CODE=BXD20016A&VALUE=ADMIN"));
+            Assert.Contains("\"ROLE_CODE\":\"CLERK\"", Refresh("ZZLiveBlock=LB0002&UGET_CODE=BXD20016A&VALUE=CLERK"));
         }
 
         [Fact]

@@ -99,6 +99,12 @@ namespace Ixlelin.Framework
             if (strSQL != "") objClauses.Add("(" + strSQL + ")");
         }
 
+        /// <summary>Adds a clause whose names the caller checked and whose values are in Trans.Parameters.</summary>
+        internal void AddClause(string clause)
+        {
+            objClauses.Add(clause);
+        }
+
         /// <summary>SQLStatement = COMMAND_TEXT + WHERE (clauses AND-ed) + ORDER BY ORDER_TEXT + LIMIT Restrict.</summary>
         public void Make()
         {

@@ -53,20 +53,16 @@ namespace Ixlelin.Framework.UI
                 ZZQLite objZZQLite = objZZSQLStatement.oZZQLite;
                 List<AttributeMapping> objMappings = objZZQLite.AttributeMappings;
                 if (objMappings.Count == 0) return "{\"found\":false}";
-                string strSQL;
-                if (list)
-                {
-                    objZZQLite.Make();
-                    strSQL = objZZQLite.SQLStatement;
-                }
-                else
+                if (!list)
                 {
                     if (value == "") return "{\"found\":false}";
                     string strColumn = KeyColumn(Trans, objMappings[0]);
                     if (strColumn == null) return "{\"found\":false}";
                     Trans.Parameters[cVALUE_PARAMETER] = value;
-                    strSQL = objZZQLite.COMMAND_TEXT + " WHERE " + strColumn + " = " + cVALUE_PARAMETER + " LIMIT 1";
+                    objZZQLite.AddClause(strColumn + " = " + cVALUE_PARAMETER);
                 }
+                objZZQLite.Make();
+                string strSQL = objZZQLite.SQLStatement;
 
                 StringBuilder objRows = new StringBuilder();
                 int intCount = 0;
