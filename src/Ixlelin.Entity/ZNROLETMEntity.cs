@@ -1,5 +1,4 @@
-// ZNROLETMEntity: one row of ZNROLETM, the roles (ROLE_CODE, name).
-using System;
+// ZNROLETMEntity: one row of ZNROLETM, the roles; Verify reads it by its key ROLE_CODE.
 using Dot.StreamObject;
 
 namespace Ixlelin.Entity
@@ -13,101 +12,5 @@ namespace Ixlelin.Entity
             set { _ROLE_CODE = value; }
         }
         private string _ROLE_CODE = "";
-
-        [AttributeMapping(TableName = "ZNROLETM", ColumnName = "ROLE_NAME01")]
-        public string ROLE_NAME01
-        {
-            get { return _ROLE_NAME01; }
-            set { _ROLE_NAME01 = value; }
-        }
-        private string _ROLE_NAME01 = "";
-
-        [AttributeMapping(TableName = "ZNROLETM", ColumnName = "ZSECURITY_CODE1")]
-        public string ZSECURITY_CODE1
-        {
-            get { return _ZSECURITY_CODE1; }
-            set { _ZSECURITY_CODE1 = value; }
-        }
-        private string _ZSECURITY_CODE1 = "";
-
-        [AttributeMapping(TableName = "ZNROLETM", ColumnName = "ZSECURITY_CODE2")]
-        public string ZSECURITY_CODE2
-        {
-            get { return _ZSECURITY_CODE2; }
-            set { _ZSECURITY_CODE2 = value; }
-        }
-        private string _ZSECURITY_CODE2 = "";
-
-        [AttributeMapping(TableName = "ZNROLETM", ColumnName = "ZSECURITY_CODE3")]
-        public string ZSECURITY_CODE3
-        {
-            get { return _ZSECURITY_CODE3; }
-            set { _ZSECURITY_CODE3 = value; }
-        }
-        private string _ZSECURITY_CODE3 = "";
-
-        [AttributeMapping(TableName = "ZNROLETM", ColumnName = "ZSECURITY_CODE4")]
-        public string ZSECURITY_CODE4
-        {
-            get { return _ZSECURITY_CODE4; }
-            set { _ZSECURITY_CODE4 = value; }
-        }
-        private string _ZSECURITY_CODE4 = "";
-
-        [AttributeMapping(TableName = "ZNROLETM", ColumnName = "ZSECURITY_CODE5")]
-        public string ZSECURITY_CODE5
-        {
-            get { return _ZSECURITY_CODE5; }
-            set { _ZSECURITY_CODE5 = value; }
-        }
-        private string _ZSECURITY_CODE5 = "";
-
-        [AttributeMapping(TableName = "ZNROLETM", ColumnName = "ZSECURITY_CODE6")]
-        public string ZSECURITY_CODE6
-        {
-            get { return _ZSECURITY_CODE6; }
-            set { _ZSECURITY_CODE6 = value; }
-        }
-        private string _ZSECURITY_CODE6 = "";
-
-        [AttributeMapping(TableName = "ZNROLETM", ColumnName = "ZSECURITY_RIGHT")]
-        public int ZSECURITY_RIGHT
-        {
-            get { return _ZSECURITY_RIGHT; }
-            set { _ZSECURITY_RIGHT = value; }
-        }
-        private int _ZSECURITY_RIGHT = 0;
-
-        [AttributeMapping(TableName = "ZNROLETM", ColumnName = "ZADD_DATE")]
-        public DateTime ZADD_DATE
-        {
-            get { return _ZADD_DATE; }
-            set { _ZADD_DATE = value; }
-        }
-        private DateTime _ZADD_DATE = DateTime.MinValue;
-
-        [AttributeMapping(TableName = "ZNROLETM", ColumnName = "ZADD_USER")]
-        public string ZADD_USER
-        {
-            get { return _ZADD_USER; }
-            set { _ZADD_USER = value; }
-        }
-        private string _ZADD_USER = "";
-
-        [AttributeMapping(TableName = "ZNROLETM", ColumnName = "ZCHG_DATE")]
-        public DateTime ZCHG_DATE
-        {
-            get { return _ZCHG_DATE; }
-            set { _ZCHG_DATE = value; }
-        }
-        private DateTime _ZCHG_DATE = DateTime.MinValue;
-
-        [AttributeMapping(TableName = "ZNROLETM", ColumnName = "ZCHG_USER")]
-        public string ZCHG_USER
-        {
-            get { return _ZCHG_USER; }
-            set { _ZCHG_USER = value; }
-        }
-        private string _ZCHG_USER = "";
     }
 }
