@@ -2,7 +2,6 @@
 // most Top) into memory and binds the context's named Parameters that the CommandText uses.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace Dot.StreamObject
@@ -58,16 +57,6 @@ namespace Dot.StreamObject
             get { return Current[ordinal]; }
         }
 
-        public object this[string name]
-        {
-            get
-            {
-                int i = objNames.FindIndex(n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase));
-                if (i < 0) throw new ArgumentException("No column '" + name + "' in the result");
-                return Current[i];
-            }
-        }
-
         private object[] Current
         {
             get
@@ -91,11 +80,6 @@ namespace Dot.StreamObject
         public int FieldCount
         {
             get { return objNames.Count; }
-        }
-
-        public string GetName(int i)
-        {
-            return objNames[i];
         }
     }
 }

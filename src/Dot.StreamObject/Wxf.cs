@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Linq;
 
 namespace Dot.StreamObject
 {
@@ -86,11 +85,6 @@ namespace Dot.StreamObject
         public int Count
         {
             get { return objTable.Rows.Count; }
-        }
-
-        public List<string> ColumnNames
-        {
-            get { return objTable.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToList(); }
         }
 
         public object Value(int row, string name)

@@ -32,12 +32,6 @@ namespace Ixlelin.Framework.UI
         {
             get { return objControls; }
         }
-
-        /// <summary>The display-only controls (AuthObject).</summary>
-        internal List<AComponent> AuthControls
-        {
-            get { return objAuthControls; }
-        }
         #endregion
 
         #region Add

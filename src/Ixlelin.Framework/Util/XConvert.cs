@@ -40,14 +40,6 @@ namespace Ixlelin.Framework.Util
             return value ? "YES" : "NO";
         }
 
-        public string ToString(object value)
-        {
-            if (value == null || value is DBNull) return "";
-            if (value is bool) return ToString((bool)value);
-            if (value is DateTime) return ToDateTimeString((DateTime)value);
-            return Convert.ToString(value, CultureInfo.InvariantCulture) ?? "";
-        }
-
         /// <summary>"yyyy-MM-dd HH:mm:ss"; DateTime.MinValue (never set) reads as "".</summary>
         public string ToDateTimeString(DateTime value)
         {
