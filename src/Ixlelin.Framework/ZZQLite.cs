@@ -99,10 +99,15 @@ namespace Ixlelin.Framework
             if (strSQL != "") objClauses.Add("(" + strSQL + ")");
         }
 
-        /// <summary>Adds a clause whose names the caller checked and whose values are in Trans.Parameters.</summary>
-        internal void AddClause(string clause)
+        /// <summary>Adds "T.C = @zqN" for a column of the database's own tables; false (nothing added) for any other.</summary>
+        internal bool AddEqualsClause(string column, object value)
         {
-            objClauses.Add(clause);
+            string strColumn = CheckedColumn(column);
+            if (strColumn == null) return false;
+            string strParameter = NewParameter();
+            Trans.Parameters[strParameter] = value;
+            objClauses.Add(strColumn + " = " + strParameter);
+            return true;
         }
 
         /// <summary>SQLStatement = COMMAND_TEXT + WHERE (clauses AND-ed) + ORDER BY ORDER_TEXT + LIMIT Restrict.</summary>

@@ -11,7 +11,6 @@ namespace Ixlelin.Framework.UI
     public class ZZRefresh : IHttpHandler
     {
         private const string ZFILE_NAME = "ZZRefresh";
-        private const string cVALUE_PARAMETER = "@zzRefreshValue";
 
         public bool IsReusable
         {
@@ -53,14 +52,8 @@ namespace Ixlelin.Framework.UI
                 ZZQLite objZZQLite = objZZSQLStatement.oZZQLite;
                 List<AttributeMapping> objMappings = objZZQLite.AttributeMappings;
                 if (objMappings.Count == 0) return "{\"found\":false}";
-                if (!list)
-                {
-                    if (value == "") return "{\"found\":false}";
-                    string strColumn = KeyColumn(Trans, objMappings[0]);
-                    if (strColumn == null) return "{\"found\":false}";
-                    Trans.Parameters[cVALUE_PARAMETER] = value;
-                    objZZQLite.AddClause(strColumn + " = " + cVALUE_PARAMETER);
-                }
+                if (!list && (value == "" || !objZZQLite.AddEqualsClause(objMappings[0].TableName + "." + objMappings[0].ColumnName, value)))
+                    return "{\"found\":false}";
                 objZZQLite.Make();
                 string strSQL = objZZQLite.SQLStatement;
 
@@ -85,17 +78,6 @@ namespace Ixlelin.Framework.UI
                 if (list) return "{\"found\":" + (intCount > 0 ? "true" : "false") + ",\"rows\":[" + objRows + "]}";
                 return intCount > 0 ? "{\"found\":true,\"row\":" + objRows + "}" : "{\"found\":false}";
             }
-        }
-
-        /// <summary>"TABLE.COLUMN" of the query's first column as the database spells it; null when it is not a column of the table.</summary>
-        private static string KeyColumn(StreamContext trans, AttributeMapping mapping)
-        {
-            if (string.IsNullOrEmpty(mapping.TableName)) return null;
-            foreach (string strKnown in trans.Columns(mapping.TableName))
-            {
-                if (string.Equals(strKnown, mapping.ColumnName, StringComparison.OrdinalIgnoreCase)) return mapping.TableName + "." + strKnown;
-            }
-            return null;
         }
     }
 }
