@@ -83,6 +83,7 @@ namespace Ixlelin.Tests
         public void SearchFillsTheRowsOfTheStoredQueryWithTheirKeys()
         {
             TestSite.NewDatabase();
+            AddRules(20);
             UID02156AM model = new UID02156AM();
             model.Trans = new StreamContext(ZZGeneral.DbName());
             model.ZZLiveBlock = "LB0001";
@@ -93,6 +94,9 @@ namespace Ixlelin.Tests
             args.Data["V1"] = "CLERK";
 
             Wxf rows = model.Search(args, new UID02156AE()).Wxf;
+            XEventArgs page = new XEventArgs();
+            page.Top = 15;
+            Assert.Equal(15, model.Search(page, new UID02156AE()).Wxf.Count);
             model.Trans.Close();
 
             Assert.Equal(3, rows.Count);
