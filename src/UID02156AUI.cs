@@ -105,7 +105,7 @@ namespace  Ixlelin.UserPanel
                     _XEventArgs.Data["LOOKUP_DATA"] = _UID02156AV.ZZLookup;
                     _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "TABLE_NAME";
                     _UID02156AV.ZZPanels["UID02156A", "lookup"] = _UID02156AV.ZZLookup;
-                    _UID02156AV.ZZPanels["UID02156A", "column"] = _UID02156AV.ZZLookup;
+                    _UID02156AV.ZZPanels["UID02156A", "column"] = _UID02156AV.ZZWebOption;
                 }
             }
             else if (cDefined_Code == "PICKUP")

@@ -1,5 +1,6 @@
 using System.Web;
 using Ixlelin.Framework.Business;
+using Ixlelin.Framework.UI;
 using Ixlelin.Framework.Util;
 using Ixlelin.UserPanel;
 using Dot.StreamObject;
@@ -77,6 +78,10 @@ namespace Ixlelin.Tests
             Assert.Equal("UID02156A", TestSite.Input(back, "ZZLookup"));
             Assert.Equal("T04", TestSite.Input(back, "Txt_ZNTABLEM_TABLE_NAME"));
             Assert.Equal(7, TestSite.ListRows(back).Length);
+
+            WebPanels panels = new WebPanels();
+            panels.Deserialize(TestSite.Input(TestSite.Submit(html, "ZZEventArgs=LOOKUP", "ZZEventStatus=VIEW", "ZZLookup=T05", "Txt_Quick_Field="), "ZZPanels"));
+            Assert.Equal("", panels["UID02156A", "column"]);
         }
 
         [Fact]
