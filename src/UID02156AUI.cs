@@ -314,6 +314,7 @@ namespace  Ixlelin.UserPanel
             }
             catch (Exception e)
             {
+                _UID02156AV.Exceptions.Add(new LogisticException("UID02156A", e.Message));
                 ZZTrace.Error(ZFILE_NAME, e);
                 try
                 {
@@ -326,8 +327,8 @@ namespace  Ixlelin.UserPanel
             finally
             {
                 // Runs on success and on failure. If the StreamContext constructor threw, Trans
-                // may not have been assigned when it reaches here.
-                Trans.Close();
+                // was not assigned and there is nothing to close.
+                if (Trans != null) Trans.Close();
                 ZZTrace.Debug(ZFILE_NAME, "Finally");
             }
         }
