@@ -458,7 +458,6 @@ namespace Ixlelin.UserPanel
             else
             {
                 ZNTABLEMEntity objEntity = objEntitys[0];
-                Dot.StreamObject.ZZTrace.IXLELIN_DEBUG_LOG = true;
  
                 _Entity.TABLE_NAME = objEntity.TABLE_NAME;
                 _Entity.UID_CODE = objEntity.UID_CODE;
