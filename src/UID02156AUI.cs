@@ -22,12 +22,9 @@ namespace  Ixlelin.UserPanel
 	private const string IXLELIN_EDITION = "MIN";
         private Ixlelin.Framework.Business.XEventArgs _XEventArgs = new XEventArgs();        
         private UID02156AM _UID02156AM = new UID02156AM();
-        private WebLookup objWebLookup = new WebLookup();
-        private WebOption objWebOption = new WebOption();
-        private WebCellsPanel oWebWxfPanel = new WebCellsPanel();
-        private ZZCaptions _Captions = new ZZCaptions();
+        private WebCellsPanel oWebWxfPanel;
         private UID02156AV _UID02156AV = new UID02156AV();
-        #region UID02156AUI Construztor
+        #region UID02156AUI Constructor
         public UID02156AUI()
         {
             oWebWxfPanel = _UID02156AV.ZZWxfPanel;
@@ -135,37 +132,37 @@ namespace  Ixlelin.UserPanel
 
             
             ZZTrace.Debug(ZFILE_NAME,"...123456...DATA_STATUS_CODE1 ");
-            UID02156AE Entity2 = _UID02156AM.Retrieves(_XEventArgs, Entity);
-            ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + Entity2.DATA_STATUS_CODE);
-            foreach (LogisticException e in Entity2.Exceptions)
+            UID02156AE RetrievedEntity = _UID02156AM.Retrieves(_XEventArgs, Entity);
+            ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + RetrievedEntity.DATA_STATUS_CODE);
+            foreach (LogisticException e in RetrievedEntity.Exceptions)
             {   ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + e.Name + " - " + e.Logistic + " - " + e.Refx);
             }
-            ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + Entity2.Exceptions.Count);
+            ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + RetrievedEntity.Exceptions.Count);
 
-            ZZTrace.Debug(ZFILE_NAME, Entity2.TABLE_NAME);
-            ZZTrace.Debug(ZFILE_NAME, Entity2.ROLE_CODE);
-            ZZTrace.Debug(ZFILE_NAME, Entity2.LOGON_ID);            
+            ZZTrace.Debug(ZFILE_NAME, RetrievedEntity.TABLE_NAME);
+            ZZTrace.Debug(ZFILE_NAME, RetrievedEntity.ROLE_CODE);
+            ZZTrace.Debug(ZFILE_NAME, RetrievedEntity.LOGON_ID);            
             // Only a "Verified" result replaces the entity shown. Otherwise the previous record
             // stays on screen, and the exceptions are still passed to the view.
             if (cDefined_Code == "LOOKUP")
             {
-                if (Entity2.DATA_STATUS_CODE == "Verified")
+                if (RetrievedEntity.DATA_STATUS_CODE == "Verified")
                 {
-                    _UID02156AV.Entity = Entity2;						
+                    _UID02156AV.Entity = RetrievedEntity;						
                     _UID02156AV.ZZVIEW_STATUS_CODE = _UID02156AV.ZZEventStatus;
                     _UID02156AV.ZZVIEW_STAGEU_CODE = _UID02156AV.ZZEventStage;
                 }
             }
             else            
             {
-                if (Entity2.DATA_STATUS_CODE == "Verified")
+                if (RetrievedEntity.DATA_STATUS_CODE == "Verified")
                 {
-                    _UID02156AV.Entity = Entity2;
+                    _UID02156AV.Entity = RetrievedEntity;
                     _UID02156AV.ZZVIEW_STATUS_CODE = _UID02156AV.ZZEventStatus;
                     _UID02156AV.ZZVIEW_STAGEU_CODE = _UID02156AV.ZZEventStage;
                 }
             }
-            _UID02156AV.Exceptions = Entity2.Exceptions;
+            _UID02156AV.Exceptions = RetrievedEntity.Exceptions;
         }
 
         /// <summary>
@@ -265,8 +262,7 @@ namespace  Ixlelin.UserPanel
             _XEventArgs.Events = cAction_Code;
             _XEventArgs.STATUS_CODE = _UID02156AV.ZZVIEW_STATUS_CODE;
             _XEventArgs.Sender = "UID02156A";
-            UID02156AE Entity;
-            Entity = _UID02156AM.UserDefine(_XEventArgs, _UID02156AV.Entity);    
+            UID02156AE Entity = _UID02156AM.UserDefine(_XEventArgs, _UID02156AV.Entity);    
             if (Entity.Exceptions.Count == 0)
             {
                 _UID02156AV.Entity = Entity;
@@ -340,8 +336,6 @@ namespace  Ixlelin.UserPanel
         public override void OnInit(HttpContext objHttpContext)
         {    
             _UID02156AV.OnInit(objHttpContext);
-            this.DbName = _UID02156AV.DbName;
-	
             DbName = _UID02156AV.DbName;
             ZZEventArgs = _UID02156AV.ZZEventArgs;
             ZZVIEW_STATUS_CODE = _UID02156AV.ZZVIEW_STATUS_CODE;
