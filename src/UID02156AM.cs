@@ -167,9 +167,9 @@ namespace Ixlelin.UserPanel
         public List<UID02156AE> Verify(List<UID02156AE> _Entitys)
         {
             List<UID02156AE> oRET = new List<UID02156AE>();
-            foreach (UID02156AE objEntitys in _Entitys)
+            foreach (UID02156AE objEntity in _Entitys)
             {
-                oRET.Add(Verify(objEntitys));
+                oRET.Add(Verify(objEntity));
             }
             return oRET;
         }
@@ -231,9 +231,9 @@ namespace Ixlelin.UserPanel
         public List<UID02156AE> Default(List<UID02156AE> _Entitys)
         {
             List<UID02156AE> oRET = new List<UID02156AE>();
-            foreach (UID02156AE objEntitys in _Entitys)
+            foreach (UID02156AE objEntity in _Entitys)
             {
-                oRET.Add(Default(objEntitys));
+                oRET.Add(Default(objEntity));
             }
             return oRET;
         }
@@ -325,8 +325,6 @@ namespace Ixlelin.UserPanel
                 return _Entity;
             }
 
-            List<UID02156AE> oUID02156AE = new List<UID02156AE>();
-
             CriteriaRetrieve objRetrieveEntity = new CriteriaRetrieve(typeof(ZNTABLEMEntity));
             objRetrieveEntity.Top = objEventArgs.Top;
             objCondition = objRetrieveEntity.NewCondition();
@@ -384,8 +382,7 @@ namespace Ixlelin.UserPanel
                     {
                         if (objEventArgs.Data.Count > 1)
                         {
-                            Condition first = objCondition.NewCondition();
-                            first.Expression(strColumnName, strLOOKUP_DATA);
+                            objCondition.NewCondition().Expression(strColumnName, strLOOKUP_DATA);
                         }
                         else
                             objCondition.Expression(strColumnName, strLOOKUP_DATA);
@@ -542,7 +539,7 @@ namespace Ixlelin.UserPanel
             objEntity.TABLE_NAME = _Entity.TABLE_NAME;
             objEntity.ROLE_CODE = _Entity.ROLE_CODE;
             objEntity.LOGON_ID = _Entity.LOGON_ID;
-            Trans.RetrieveEntity((EntityObject)objEntity);
+            Trans.RetrieveEntity(objEntity);
             if (objEntity.Verified)
             {
                 _Entity.Exceptions.Add(new LogisticException("TABLE_NAME", "DataExist", _Entity.TABLE_NAME));
@@ -798,7 +795,7 @@ namespace Ixlelin.UserPanel
         /// <summary>
         /// User_Define
         /// </summary>
-        public UID02156AE UserDefine(XEventArgs cMethod, UID02156AE _Entity)
+        public UID02156AE UserDefine(XEventArgs objEventArgs, UID02156AE _Entity)
         {
             return _Entity;
         }
