@@ -533,8 +533,6 @@ namespace Ixlelin.UserPanel
                 return _Entity;
 
             ZNTABLEMEntity objEntity = new ZNTABLEMEntity();
-            ZZHDKeyLib _HDKeyLib = new ZZHDKeyLib();
-            _HDKeyLib.Trans = Trans;
 
             objEntity.TABLE_NAME = _Entity.TABLE_NAME;
             objEntity.ROLE_CODE = _Entity.ROLE_CODE;
