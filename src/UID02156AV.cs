@@ -130,7 +130,7 @@ namespace Ixlelin.UserPanel
         public void setValue()
         {
             //--------------------------------------
-            // Set entity value and Retrive value...
+            // Set entity value and Retrieve value...
             //--------------------------------------             
 		    _UID02156AEntity.TABLE_NAME=_Convert.ToString(objZNTABLEM_TABLE_NAME.Text);
             // The value from a "lnk_" request parameter is used only on the first load, when
@@ -293,12 +293,12 @@ namespace Ixlelin.UserPanel
             this.DbName = ZZGeneral.DbName();
             
             //----------------------------------------
-            // Retrive URL parameters to _STATUS_DATA
+            // Retrieve URL parameters to _STATUS_DATA
             //----------------------------------------            
             _STATUS_DATA.OnInit(objHttpContext);
             
             //-----------------------------------------------------------------------
-            // Retrive LiveBlock to ZZEventOpts Form parameters to _STATUS_DATA                     
+            // Retrieve LiveBlock to ZZEventOpts Form parameters to _STATUS_DATA                     
             //-----------------------------------------------------------------------
             _STATUS_DATA["ZZXUID_CODE"]=UID_CODE;
             // This is the query code for the record list. It must match USQL_CODE on
@@ -1198,7 +1198,7 @@ namespace Ixlelin.UserPanel
         oXForm.AddObject(objZNTABLEM_DATA_ACCESS); 			
 
             //------------------------
-            // Cusomter Define Fields
+            // Customer Defined Fields
             //------------------------            
             objZZCDF.Process();            
             AComponent objComponent;

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Ixlelin.Tests
 {
-    /// <summary>The record jobs of the screen, each through the page as a browser posts it.</summary>
+    /// <summary>The record actions of the screen, each through the page as a browser posts it.</summary>
     public class RecordTests
     {
         const string Admin = "ZZLiveBlock=LB0001";
